@@ -554,7 +554,7 @@ namespace W_Pump
             {
                 double d_tmp;
                 d_tmp = 1.0 / mm.m_Xmin;
-                d_tmp_x = System.Math.Log10((mm.m_Xmax - mm.m_Xmin) * d_tmp);
+                d_tmp_x = System.Math.Log10(mm.m_Xmax * d_tmp);
             }
             else
             {
@@ -568,7 +568,7 @@ namespace W_Pump
             {
                 double d_tmp;
                 d_tmp = 1.0 / mm.m_Ymin;
-                d_tmp_y = System.Math.Log10((mm.m_Ymax - mm.m_Ymin) * d_tmp);
+                d_tmp_y = System.Math.Log10(mm.m_Ymax * d_tmp);
             }
             else
             {
