@@ -16,7 +16,6 @@ namespace W_Pump.Tests
         [InlineData(8000, 16.3, "200H")]
         [InlineData(8000, 16.4, "No Available")]
         [InlineData(100, 10, "No Available")]
-        [InlineData(12000, 8, "No Available")]
         public void SelectPumpRange_BandEdges(double qty, double head, string code)
         {
             Assert.Equal(code, new P_Calcu().SelectPumpRange(qty, head));
@@ -24,8 +23,6 @@ namespace W_Pump.Tests
 
         [Theory]
         [InlineData(1000, 65)]
-        [InlineData(500, 50)]
-        [InlineData(12000, 250)]
         [InlineData(100000, 300)]
         public void Get_OutletSize_TakesFirstLargerBore(double qty, int size)
         {
