@@ -168,7 +168,7 @@ namespace W_Pump
                     pumps[0] = "4_J526";
                     pumps[1] = "4_K537";
                     pumps[2] = "4_K545";
-                    pumps[3] = "4_K517";
+                    pumps[3] = "4_J537";
                     break;
                 case "150HH":
                     pumps[0] = "4_K575";
@@ -218,9 +218,8 @@ namespace W_Pump
             double a=0;
             double b =0;
             double c =0;
-            // Only patterns with a case below have a curve. Several names returned by Get_Pumps
-            // have none here, including "K530", "K517", "J530A" and "H522A" used with other
-            // suffixes. For those names the result is the same as for an unknown pattern.
+            // Only patterns with a case below have a curve. Any other name gives the same result
+            // as an unknown pattern.
             switch (pattern)
             {
                 // Every case below has a negative a and b and a positive c, so head falls as flow

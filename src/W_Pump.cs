@@ -299,7 +299,7 @@ namespace W_Pump
 
                 // For magnitudes below 10 the magnitude is floored, pulling the limit toward zero:
                 // -3.7 gives -3 and -0.35 gives -0.3.
-                if (d_max < 10)
+                else
                 {
                     while (d_max < 1)
                     {
@@ -523,8 +523,7 @@ namespace W_Pump
 
                     d_base = -(System.Math.Floor(d_max) * System.Math.Pow(10, nCount));
                 }
-
-                if (d_max < 10)
+                else
                 {
                     while (d_max < 1)
                     {
@@ -930,6 +929,11 @@ namespace W_Pump
             int cnt_scale = 0;
             int nLoop = 5;
             double tmp_diff = System.Math.Abs(diff);
+            // A zero span would give a zero step that never grows, so it takes a step of 1.
+            if (tmp_diff == 0)
+            {
+                return 1;
+            }
 
             double tmp_scale = tmp_diff / nLoop;
             // Tries 5 to 10 divisions until the step no longer exceeds min. With min at or below
@@ -951,8 +955,6 @@ namespace W_Pump
                 tmp_scale = System.Math.Ceiling(tmp_scale) * System.Math.Pow(10, cnt_scale);
             }
 
-            // A zero diff leaves the step at zero, which never rises above 0.1, so this loop ends
-            // only for a non-zero span.
             if (tmp_scale <= 1)
             {
                 while (tmp_scale <= 0.1)

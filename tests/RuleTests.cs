@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace W_Pump.Tests
@@ -35,6 +36,38 @@ namespace W_Pump.Tests
             P_Type pt = new P_Type();
             pt.Get_Pumps("65M");
             Assert.Equal(new[] { "", "", "", "" }, pt.Get_Pumps("200HH"));
+        }
+
+        [Fact]
+        public void Get_Pumps_150H_EveryModelHasACurve()
+        {
+            P_Type pt = new P_Type();
+            foreach (string pump in pt.Get_Pumps("150H"))
+            {
+                Assert.True(pt.Get_y(3.0, pump.Substring(2)) > 0, pump);
+            }
+        }
+
+        [Fact]
+        public void Set_GraphScale_NegativeMaximum_RoundsTowardZero()
+        {
+            MaxMin_Data mm = new Graph_Func().Set_GraphScale(
+                new MaxMin_Data { m_Xmin = -500, m_Xmax = -182, m_Ymin = -50, m_Ymax = -18.2 });
+            Assert.Equal(new double[] { -100, -10 }, new[] { mm.m_Xmax, mm.m_Ymax });
+        }
+
+        [Fact]
+        public async Task GraphPaper_ZeroSpanAxis_Ends()
+        {
+            Graph_Func gf = new Graph_Func();
+            MaxMin_Data mm = new MaxMin_Data { m_Xmin = 500, m_Xmax = 1200, m_Ymin = 5, m_Ymax = 5 };
+            Mag_Data mg = gf.GetMagnification(new Size(480, 320), mm);
+            using (Bitmap bmp = new Bitmap(540, 380))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                Task paper = Task.Run(() => gf.GraphPaper(g, new Point(30, 350), mm, mg));
+                Assert.Same(paper, await Task.WhenAny(paper, Task.Delay(5000)));
+            }
         }
 
         [Fact]
