@@ -238,7 +238,7 @@ namespace W_Pump
             }
             else if (d_max == 0) // 上限が0のときは0を返す
             {
-                return d_base = 0;
+                return 0;
             }
             else if (d_max > 0 && d_max < 1)
             {
@@ -327,7 +327,7 @@ namespace W_Pump
             int nCount = 0;
             if (d_min == 0)    // 下限が0のときは0を返す
             {
-                return d_base = 0;
+                return 0;
             }
             else if (d_min > 0 && d_min < 10)    // 下限が節点なしグラフ
             {
@@ -465,7 +465,7 @@ namespace W_Pump
             }
             else if (d_max == 0) // 上限が0のときは0を返す
             {
-                return d_base = 0;
+                return 0;
             }
             else if (d_max > 0 && d_max < 1)
             {
@@ -551,9 +551,7 @@ namespace W_Pump
 
             if (mm.m_LogX)
             {
-                double d_tmp;
-                d_tmp = 1.0 / mm.m_Xmin;
-                d_tmp_x = System.Math.Log10(mm.m_Xmax * d_tmp);
+                d_tmp_x = System.Math.Log10(mm.m_Xmax / mm.m_Xmin);
             }
             else
             {
@@ -565,9 +563,7 @@ namespace W_Pump
             double d_grp_rangey;
             if (mm.m_LogY)
             {
-                double d_tmp;
-                d_tmp = 1.0 / mm.m_Ymin;
-                d_tmp_y = System.Math.Log10(mm.m_Ymax * d_tmp);
+                d_tmp_y = System.Math.Log10(mm.m_Ymax / mm.m_Ymin);
             }
             else
             {
@@ -588,16 +584,13 @@ namespace W_Pump
         /// </summary>
         public Point TransferPoint(MaxMin_Data mm, Mag_Data mg)
         {
-            Point pt;
-            pt = new Point();
+            Point pt = new Point();
 
             double x = mm.m_Xmin;
 
-            double d_tmp_x;
             if(mm.m_LogX)
             {
-                d_tmp_x = System.Math.Log10(x) * mg.m_MagX;
-                pt.X = (int)d_tmp_x;
+                pt.X = (int)(System.Math.Log10(x) * mg.m_MagX);
             }
             else
             {
@@ -605,11 +598,9 @@ namespace W_Pump
             }
 
             double y = mm.m_Ymin;
-            double d_tmp_y;
             if (mm.m_LogY)
             {
-                d_tmp_y = System.Math.Log10(y) * mg.m_MagY;
-                pt.Y = (int)d_tmp_y;
+                pt.Y = (int)(System.Math.Log10(y) * mg.m_MagY);
             }
             else
             {
@@ -979,8 +970,7 @@ namespace W_Pump
         /// </summary>
         public Point GetPoint(Point zero_pt, MaxMin_Data mm, Mag_Data mg, double x, double y)
         {
-            Point pt;
-            pt = new Point();
+            Point pt = new Point();
 
             pt.X = zero_pt.X;
             pt.Y = zero_pt.Y;
@@ -1313,8 +1303,7 @@ namespace W_Pump
 
         public double Get_NS_QPS(double qty, double press, double rpm)
         {
-            double probability = System.Math.Pow(press, 0.75);
-            return (rpm * System.Math.Sqrt(qty / 1000.0) / probability);
+            return (rpm * System.Math.Sqrt(qty / 1000.0) / System.Math.Pow(press, 0.75));
         }
 
         /// <summary>
