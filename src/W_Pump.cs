@@ -835,11 +835,6 @@ namespace W_Pump
             string str;
             Font fnt = new Font("MS UI Gothic", 10);
 
-            if (System.Math.Abs(value) < 0.01 && value != 0)
-            {
-                value.ToString("0.0");
-            }
-
             if (value == 0)
             {
                 str = "0.0";
@@ -876,11 +871,6 @@ namespace W_Pump
         {
             string str;
             Font fnt = new Font("MS UI Gothic", 10);
-
-            if (System.Math.Abs(value) < 0.01 && value != 0)
-            {
-                value.ToString("0.0");
-            }
 
             if (value == 0)
             {
@@ -1316,8 +1306,6 @@ namespace W_Pump
             string pcode = "";
 
             int psize = Get_OutletSize(qty, 5.5);
-
-            Range range = new Range();
 
             switch (psize)
             {
