@@ -616,8 +616,8 @@ namespace W_Pump
         /// </summary>
         public void GraphPaper(Graphics g, Point zero_pt, MaxMin_Data mm, Mag_Data mg)
         {
-            Pen p_thinX = new Pen(Color.LightGray);
-            Pen p_wideX = new Pen(Color.Blue);
+            Pen p_thin = new Pen(Color.LightGray);
+            Pen p_wide = new Pen(Color.Blue);
 
             Point pt1, pt2;        // プロット座標
 
@@ -645,7 +645,7 @@ namespace W_Pump
                         // Both are drawn wide, and only j == 1 is labelled.
                         if (j == 1 || j == 10)
                         {
-                            g.DrawLine(p_wideX, pt1.X, pt1.Y, pt2.X, pt2.Y);
+                            g.DrawLine(p_wide, pt1.X, pt1.Y, pt2.X, pt2.Y);
                             if (j == 1)
                             {
                                 BaseValue_X(g, zero_pt, mg, pt2, dWk_x, 0);
@@ -653,7 +653,7 @@ namespace W_Pump
                         }
                         else
                         {
-                            g.DrawLine(p_thinX, pt1.X, pt1.Y, pt2.X, pt2.Y);
+                            g.DrawLine(p_thin, pt1.X, pt1.Y, pt2.X, pt2.Y);
                         }
                     }
                 }
@@ -686,11 +686,11 @@ namespace W_Pump
 
                 if (dWk_x == 0)
                 {
-                    g.DrawLine(p_wideX, zero_pt.X, pt1.Y, zero_pt.X, pt2.Y);
+                    g.DrawLine(p_wide, zero_pt.X, pt1.Y, zero_pt.X, pt2.Y);
                 }
                 else
                 {
-                    g.DrawLine(p_thinX, pt1.X, pt1.Y, pt2.X, pt2.Y);
+                    g.DrawLine(p_thin, pt1.X, pt1.Y, pt2.X, pt2.Y);
                 }
 
                 // 目盛り
@@ -709,11 +709,11 @@ namespace W_Pump
 
                         if (dWk_x == 0)
                         {
-                            g.DrawLine(p_wideX, pt1.X, pt1.Y, pt2.X, pt2.Y);
+                            g.DrawLine(p_wide, pt1.X, pt1.Y, pt2.X, pt2.Y);
                         }
                         else
                         {
-                            g.DrawLine(p_thinX, pt1.X, pt1.Y, pt2.X, pt2.Y);
+                            g.DrawLine(p_thin, pt1.X, pt1.Y, pt2.X, pt2.Y);
                         }
 
                         // BaseValue_X prints only counts 0 to 2, so ticks from the third interior
@@ -745,7 +745,7 @@ namespace W_Pump
 
                         if (j == 1 || j == 10)
                         {
-                            g.DrawLine(p_wideX, pt1.X, pt1.Y, pt2.X, pt2.Y);
+                            g.DrawLine(p_wide, pt1.X, pt1.Y, pt2.X, pt2.Y);
                             if (j == 1)
                             {
                                 BaseValue_Y(g, zero_pt, mg, pt2, dWk_y, 0);
@@ -753,7 +753,7 @@ namespace W_Pump
                         }
                         else
                         {
-                            g.DrawLine(p_thinX, pt1.X, pt1.Y, pt2.X, pt2.Y);
+                            g.DrawLine(p_thin, pt1.X, pt1.Y, pt2.X, pt2.Y);
                         }
                     }
                 }
@@ -784,11 +784,11 @@ namespace W_Pump
 
                 if (dWk_y == 0)
                 {
-                    g.DrawLine(p_wideX, pt1.X, pt1.Y, pt2.X, pt2.Y);
+                    g.DrawLine(p_wide, pt1.X, pt1.Y, pt2.X, pt2.Y);
                 }
                 else
                 {
-                    g.DrawLine(p_thinX, pt1.X, pt1.Y, pt2.X, pt2.Y);
+                    g.DrawLine(p_thin, pt1.X, pt1.Y, pt2.X, pt2.Y);
                 }
 
                 // 目盛り
@@ -805,11 +805,11 @@ namespace W_Pump
 
                         if (dWk_y == 0)
                         {
-                            g.DrawLine(p_wideX, pt1.X, pt1.Y, pt2.X, pt2.Y);
+                            g.DrawLine(p_wide, pt1.X, pt1.Y, pt2.X, pt2.Y);
                         }
                         else
                         {
-                            g.DrawLine(p_thinX, pt1.X, pt1.Y, pt2.X, pt2.Y);
+                            g.DrawLine(p_thin, pt1.X, pt1.Y, pt2.X, pt2.Y);
                         }
 
                         BaseValue_Y(g, zero_pt, mg, pt2, dWk_y, m);
@@ -821,8 +821,8 @@ namespace W_Pump
                 }
             }
 
-            p_thinX.Dispose();
-            p_wideX.Dispose();
+            p_thin.Dispose();
+            p_wide.Dispose();
         }
 
         /// <summary>
