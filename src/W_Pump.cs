@@ -433,7 +433,7 @@ namespace W_Pump
             double d_base = 0.0;
             double d_max = mm.m_Ymax;
 
-            double nCount = 0;
+            int nCount = 0;
             if (d_max >= 1)     // 1以上は切り上げ
             {
                 if (mm.m_LogY)  // 座標は対数
